@@ -49,6 +49,6 @@ public class FairyAni2 : MonoBehaviour
 
     public void ActiveObject1()
     {
-
+        TriggerObject1.gameObject.SetActive(true);
     }
 }
