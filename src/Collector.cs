@@ -43,6 +43,7 @@ public class Collector : MonoBehaviour
         TotalSearch = Btn.Length;
         FoundNo = 0;
         DisableBuildings();
+        RefreshMarkers();
         iSelectCount = 0;
         // Aim must carry a SpriteRenderer. AimSprites needs at least two entries: 0 for no hit, 1
         // for a target.
