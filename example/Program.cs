@@ -176,7 +176,7 @@ public class Game
     /// <summary>
     /// What the player would see.
     /// </summary>
-    public string Describe()
+    string Describe()
     {
         if (component is Collector collector)
         {
