@@ -11,10 +11,11 @@ public class Collector : MonoBehaviour
     public int FoundNo = 0;
     public GameObject Aim;
     private SpriteRenderer AimSpriteR;
+    private string AimTag;
     public Sprite[] AimSprites;
     public GameObject[] Btn;
     /// <summary>
-    /// Frames spent on tagged targets since the last selection.
+    /// Frames spent on the current target since the last selection or change of target.
     /// </summary>
     public int iSelectCount = 0;
     /// <summary>
@@ -65,6 +66,12 @@ public class Collector : MonoBehaviour
         {
             Debug.DrawRay(transform.position, transform.TransformDirection(Vector3.forward) * hit.distance, Color.yellow);
             Debug.Log(hit.transform.gameObject.tag.ToString());
+            // The dwell starts again when the ray moves to an object with another tag.
+            if (hit.transform.gameObject.tag != AimTag)
+            {
+                iSelectCount = 0;
+                AimTag = hit.transform.gameObject.tag;
+            }
 
             // hit.transform is the Rigidbody's transform when the collider has one, so the tag is
             // read from that object. Tags must match these strings exactly; an unmatched tag falls
@@ -75,11 +82,10 @@ public class Collector : MonoBehaviour
                 // counts a frame. After more than ShootWait frames it hides its Btn slot, flags
                 // the building, marks the board and adds one to FoundNo. With ShootWait 100 the
                 // count climbs 0..101, so the selection happens on the 102nd counted frame.
+                // A building already found is not selected again.
                 case "行政樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    // iSelectCount is reset only on a selection, not when the ray leaves, so
-                    // frames spent on different targets add up.
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.Rush])
                     {
                         // An empty Btn slot only skips the hiding; the building is still flagged
                         // and counted.
@@ -103,7 +109,7 @@ public class Collector : MonoBehaviour
 
                 case "校醫院":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.Hospital])
                     {
                         if (Btn[1] != null)
                         {
@@ -122,7 +128,7 @@ public class Collector : MonoBehaviour
 
                 case "成教樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.CC])
                     {
                         if (Btn[2] != null)
                         {
@@ -141,7 +147,7 @@ public class Collector : MonoBehaviour
 
                 case "教一樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.A1])
                     {
                         if (Btn[3] != null)
                         {
@@ -163,7 +169,7 @@ public class Collector : MonoBehaviour
                 // the scene.
                 case "A座":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.A])
                     {
                         if (Btn[0] != null)
                         {
@@ -182,7 +188,7 @@ public class Collector : MonoBehaviour
 
                 case "B座":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.B])
                     {
                         if (Btn[1] != null)
                         {
@@ -201,7 +207,7 @@ public class Collector : MonoBehaviour
 
                 case "教二樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.A2])
                     {
                         if (Btn[2] != null)
                         {
@@ -219,7 +225,7 @@ public class Collector : MonoBehaviour
                     break;
                 case "C座":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.C])
                     {
                         if (Btn[0] != null)
                         {
@@ -237,7 +243,7 @@ public class Collector : MonoBehaviour
                     break;
                 case "E座":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.E])
                     {
                         if (Btn[1] != null)
                         {
@@ -255,7 +261,7 @@ public class Collector : MonoBehaviour
                     break;
                 case "F座":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.F])
                     {
                         if (Btn[2] != null)
                         {
@@ -276,7 +282,7 @@ public class Collector : MonoBehaviour
 
                 case "禮堂":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.HA])
                     {
                         if (Btn[3] != null)
                         {
@@ -295,7 +301,7 @@ public class Collector : MonoBehaviour
 
                 case "圖書館":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.Lib])
                     {
                         if (Btn[4] != null)
                         {
@@ -314,7 +320,7 @@ public class Collector : MonoBehaviour
 
                 case "教三樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.A3])
                     {
                         if (Btn[0] != null)
                         {
@@ -333,7 +339,7 @@ public class Collector : MonoBehaviour
 
                 case "教四樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.A4])
                     {
                         if (Btn[1] != null)
                         {
@@ -352,7 +358,7 @@ public class Collector : MonoBehaviour
 
                 case "學生公寓3號樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SP3])
                     {
                         if (Btn[2] != null)
                         {
@@ -371,7 +377,7 @@ public class Collector : MonoBehaviour
 
                 case "研究生公寓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.PS])
                     {
                         if (Btn[0] != null)
                         {
@@ -390,7 +396,7 @@ public class Collector : MonoBehaviour
 
                 case "學生公寓4號樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SP4])
                     {
                         if (Btn[1] != null)
                         {
@@ -409,7 +415,7 @@ public class Collector : MonoBehaviour
 
                 case "電氣與電子工程學院":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.EEE])
                     {
                         if (Btn[0] != null)
                         {
@@ -428,7 +434,7 @@ public class Collector : MonoBehaviour
 
                 case "第三學生食堂":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.StudentK3])
                     {
                         if (Btn[1] != null)
                         {
@@ -447,7 +453,7 @@ public class Collector : MonoBehaviour
 
                 case "網球場":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.Tennis])
                     {
                         if (Btn[0] != null)
                         {
@@ -466,7 +472,7 @@ public class Collector : MonoBehaviour
 
                 case "籃球場":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.Basket])
                     {
                         if (Btn[1] != null)
                         {
@@ -485,7 +491,7 @@ public class Collector : MonoBehaviour
 
                 case "學生公寓9號樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SP9])
                     {
                         if (Btn[2] != null)
                         {
@@ -504,7 +510,7 @@ public class Collector : MonoBehaviour
 
                 case "學生公寓10號樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SP10])
                     {
                         if (Btn[3] != null)
                         {
@@ -523,7 +529,7 @@ public class Collector : MonoBehaviour
 
                 case "學生公寓11號樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SP11])
                     {
                         if (Btn[4] != null)
                         {
@@ -542,7 +548,7 @@ public class Collector : MonoBehaviour
 
                 case "學生公寓12號樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SP12])
                     {
                         // Slot 5 is the highest used, so a scene where this tag can be hit needs
                         // at least six Btn entries.
@@ -563,7 +569,7 @@ public class Collector : MonoBehaviour
 
                 case "足球場":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.FootBall])
                     {
                         if (Btn[0] != null)
                         {
@@ -582,7 +588,7 @@ public class Collector : MonoBehaviour
 
                 case "教五樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.A5])
                     {
                         if (Btn[1] != null)
                         {
@@ -601,7 +607,7 @@ public class Collector : MonoBehaviour
 
                 case "學教工宿舍":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SSA])
                     {
                         if (Btn[0] != null)
                         {
@@ -620,7 +626,7 @@ public class Collector : MonoBehaviour
 
                 case "學生公寓14號樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SP14])
                     {
                         if (Btn[1] != null)
                         {
@@ -639,7 +645,7 @@ public class Collector : MonoBehaviour
 
                 case "第一學生食堂":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.StudtenK1])
                     {
                         if (Btn[0] != null)
                         {
@@ -658,7 +664,7 @@ public class Collector : MonoBehaviour
 
                 case "學生公寓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SP1])
                     {
                         if (Btn[1] != null)
                         {
@@ -677,7 +683,7 @@ public class Collector : MonoBehaviour
 
                 case "學生公寓2號樓":
                     AimSpriteR.sprite = AimSprites[1];
-                    if (iSelectCount > ShootWait)
+                    if (iSelectCount > ShootWait && !bBuilding[(int)eBuildingName.SP2])
                     {
                         if (Btn[2] != null)
                         {
@@ -724,7 +730,7 @@ public class Collector : MonoBehaviour
                     }
                     break;
 
-                // Unlisted tags leave the aim sprite and the dwell count unchanged.
+                // Unlisted tags leave the aim sprite unchanged and count no frame.
                 default:
                     break;
             }

@@ -19,6 +19,7 @@ public class CollectorTests
         game.Play("look 行政樓");
         Assert.Equal("aim on target, found 0 of 6, Btn shown [0 1 2 3 4 5], markers shown [], door hidden", game.Play("101"));
         Assert.Equal("aim on target, found 1 of 6, Btn shown [1 2 3 4 5], markers shown [0], door hidden", game.Play(""));
+        Assert.StartsWith("aim on target, found 1 of 6,", game.Play("102"));
 
         Dwell(game, "校醫院");
         Dwell(game, "成教樓");
@@ -52,7 +53,7 @@ public class CollectorTests
     }
 
     [Fact]
-    public void MissesUnknownTagsAndEmptyBtnSlots()
+    public void MissesUnknownTagsChangesOfTargetAndEmptyBtnSlots()
     {
         var game = new Game("Collector");
         var collector = (Collector)game.component;
@@ -62,11 +63,15 @@ public class CollectorTests
         game.Play("50");
         game.Play("look Untagged");
         Assert.StartsWith("aim on target,", game.Play("10"));
-        Assert.Equal(50, collector.iSelectCount);
+        Assert.Equal(0, collector.iSelectCount);
+
+        game.Play("look 行政樓");
+        game.Play("50");
+        game.Play("look 校醫院");
+        Assert.StartsWith("aim on target, found 0 of 6,", game.Play("52"));
 
         collector.Btn[0] = null;
-        game.Play("look 行政樓");
-        Assert.Equal("aim on target, found 1 of 6, Btn shown [1 2 3 4 5], markers shown [0], door hidden", game.Play("52"));
+        Assert.Equal("aim on target, found 1 of 6, Btn shown [1 2 3 4 5], markers shown [0], door hidden", Dwell(game, "行政樓"));
         Assert.True(collector.bBuilding[(int)eBuildingName.Rush]);
     }
 }
