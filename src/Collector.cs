@@ -65,7 +65,7 @@ public class Collector : MonoBehaviour
         if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.forward), out hit, Mathf.Infinity, layerMask))
         {
             Debug.DrawRay(transform.position, transform.TransformDirection(Vector3.forward) * hit.distance, Color.yellow);
-            Debug.Log(hit.transform.gameObject.tag.ToString());
+            Debug.Log(hit.transform.gameObject.tag);
             // The dwell starts again when the ray moves to an object with another tag.
             if (hit.transform.gameObject.tag != AimTag)
             {
@@ -76,7 +76,7 @@ public class Collector : MonoBehaviour
             // hit.transform is the Rigidbody's transform when the collider has one, so the tag is
             // read from that object. Tags must match these strings exactly; an unmatched tag falls
             // through to default.
-            switch (hit.transform.gameObject.tag.ToString())
+            switch (hit.transform.gameObject.tag)
             {
                 // Every building case follows one pattern. It shows the on-target sprite and
                 // counts a frame. After more than ShootWait frames it hides its Btn slot, flags
