@@ -17,13 +17,9 @@ public class EyeSpeed : MonoBehaviour
     }
     void Update()
     {
-        float a;
-        float b;
-        a = transform.position.y;
-        b = a - startY;
         // Example: 10 units above startY with speedScale 5 gives speed 2; below startY gives a
         // negative speed.
-        aspeed = b / speedScale;
+        aspeed = (transform.position.y - startY) / speedScale;
         anim.speed = aspeed;
     }
 }
